@@ -40,7 +40,7 @@ namespace SendLinks.DAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from SendAccount");
-			return Convert.ToInt32(DbHelperOledb.ExecuteScalar(strSql.ToString()));
+			return DbHelperOledb.ExecuteScalar(strSql.ToString());
 		}
 
 
