@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.OleDb;
-using SendLinks.DBUtility;//Please add references
+using SendLinks.DBUtility;
 namespace SendLinks.DAL
 {
 	/// <summary>
